@@ -202,6 +202,11 @@ namespace Obdalin.Controls
             DataTable table = this._exchTable.Table;
             table.Rows.Add(table.NewRow());
             this._source.Position = this._source.Count - 1;
+            foreach (DataGridViews grid in this.Grids())
+            {
+                // The grid does not follow a first row added to an empty table by itself.
+                grid.CurrentCell = grid.Rows[this._source.Position].Cells[0];
+            }
             this.SetMode(TagEditMode.Insert);
             this.ShowRow();
             this.RaiseBeforeAction();
