@@ -71,6 +71,14 @@ namespace Obdalin.Tests
             Application.DoEvents();
         }
 
+        public void Menu(string caption)
+        {
+            ToolStrip strip = this.Get<FunButtons>("funButtons1").Controls.OfType<ToolStrip>().Single();
+            ToolStripDropDownButton query = strip.Items.OfType<ToolStripDropDownButton>().Single();
+            query.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick();
+            Application.DoEvents();
+        }
+
         public static void ClickCaption(InputTextBox box)
         {
             Label caption = box.Controls.OfType<Label>().Single(l => l.Dock == DockStyle.Left);
@@ -99,6 +107,27 @@ namespace Obdalin.Tests
             };
             timer.Start();
         }
+
+        /// <summary>
+        /// Answers the next lookup: chooses these rows and OK, or with none, Cancel. Listed is
+        /// the number of rows it offered.
+        /// </summary>
+        public static void Choose(params int[] rows)
+        {
+            Answer(dialog =>
+            {
+                DataGridView grid = dialog.Controls.OfType<DataGridView>().Single();
+                Listed = grid.Rows.Count;
+                grid.ClearSelection();
+                foreach (int row in rows)
+                {
+                    grid.Rows[row].Selected = true;
+                }
+                (rows.Length > 0 ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+            });
+        }
+
+        public static int Listed;
 
         public void Dispose()
         {
