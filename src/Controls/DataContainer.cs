@@ -99,10 +99,15 @@ namespace Obdalin.Controls
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        private static string Text(DataRow row, string column)
+        {
+            return row != null && row.Table.Columns.Contains(column ?? "") ? row[column].ToString() : "";
+        }
+
         private void ShowBox(InputTextBox box, DataRow row)
         {
-            box.textBox.Text = row != null && row.Table.Columns.Contains(box.DataColumnName) ? row[box.DataColumnName].ToString() : "";
-            box.displayLabel.Text = row != null && row.Table.Columns.Contains(box.DisplayColumnName ?? "") ? row[box.DisplayColumnName].ToString() : "";
+            box.textBox.Text = Text(row, box.DataColumnName);
+            box.displayLabel.Text = Text(row, box.DisplayColumnName);
         }
 
         private void ShowRow()
@@ -318,12 +323,11 @@ namespace Obdalin.Controls
         /// </summary>
         public string SureString()
         {
-            DataRow row = this.CurrentRow;
             foreach (InputTextBox box in this.Boxes())
             {
-                if (box.DataType == TagDataType.Enum && row != null && row.Table.Columns.Contains(box.DisplayColumnName))
+                if (box.DataType == TagDataType.Enum)
                 {
-                    return row[box.DisplayColumnName].ToString();
+                    return Text(this.CurrentRow, box.DisplayColumnName);
                 }
             }
             return "";
