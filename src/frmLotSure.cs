@@ -194,7 +194,6 @@ namespace Obdalin.Forms
 			dataSure.DataSave();
 			string sc_odnol=dataSure["sc_odnol"].ToString();
 			string sc_odnoh=dataSure["sc_odnoh"].ToString();
-			string sc_date=dataSure["sc_date"].ToString();
 			// Only the two work-order bounds are required; blank line or date fields pass.
 			// PreUpdate keeps the row in edit mode so the dialog stays open for correction.
 			if(sc_odnol.Equals("")||sc_odnoh.Equals(""))
